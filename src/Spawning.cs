@@ -1,0 +1,4 @@
+using UnityEngine;
+
+[System.Serializable]
+public enum Spawning {AroundTheScreen, OutsideScreenAlongRightEdge, OutsideScreenOnGroundLeftRight, OutsideScreenBelow}

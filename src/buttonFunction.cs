@@ -1,0 +1,4 @@
+using UnityEngine;
+
+[System.Serializable]
+public enum buttonFunction {Empty, LoadLevel, QuitGame, SetLevel, OpenShop, CloseShop, HighScores}
