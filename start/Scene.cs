@@ -59,12 +59,12 @@ public static class Scene {
 		GameObject[] levels = new GameObject[3];
 		for (int i = 0; i < 3; i++) {
 			levels[i] = Make("Level" + (i + 1), null, 0, 0, 0);
-			GameObject background = Make("Background", levels[i], 0, 3, 10, typeof(Renderer), typeof(BackgroundAlignToScreenX));
-			background.renderer.material.mainTexture = Textures("Background-" + places[i])[0];
-			background.GetComponent<BackgroundAlignToScreenX>().x = 0.5f;
+			Make("Background", levels[i], 0, 3, 10, typeof(Renderer)).renderer.material.mainTexture = Textures("Background-" + places[i])[0];
 		}
 		Make("Clouds", levels[0], 0, 9, 8, typeof(Renderer), typeof(UVScrolling)).GetComponent<UVScrolling>().randomTexture = Textures("Clouds-1", "Clouds-2");
-		VisualRandomizer tree = Make("Tree", levels[0], -8, 0, 5, typeof(Renderer), typeof(VisualRandomizer)).GetComponent<VisualRandomizer>();
+		GameObject treeObject = Make("Tree", levels[0], 0, 0, 5, typeof(Renderer), typeof(VisualRandomizer), typeof(BackgroundAlignToScreenX));
+		treeObject.GetComponent<BackgroundAlignToScreenX>().x = 0.2f;
+		VisualRandomizer tree = treeObject.GetComponent<VisualRandomizer>();
 		tree.Variants = Textures("Tree-1", "Tree-2", "Tree-3");
 		tree.MirrorX = true;
 		GameObject sun = Make("Sun", levels[0], 9, 9, 9, typeof(Renderer), typeof(VisualScaler));
@@ -74,7 +74,7 @@ public static class Scene {
 		levels[2].SetActiveRecursively(false);
 
 		// The shop, closed at start, in front of the menu.
-		GameObject shop = Make("Shop", null, 0, 0, 0);
+		GameObject shop = Make("ShopRoot", null, 0, 0, 0);
 		string[] names = { "Viking hat", "Red beard", "Chain mail", "Kilt" };
 		int[] costs = { 50, 100, 200, 300 };
 		for (int i = 0; i < cards.Length; i++) {
@@ -120,7 +120,7 @@ public static class Scene {
 		levelName.GetComponent<FontColorSetter>().FontColor = new Color(1, 0.8f, 0.2f, 1);
 		GameObject logo = Align(Make("Logo", menu, 0, 0, -4, typeof(Renderer), typeof(ScaleByResolution)), 0.5f, 0.72f);
 		logo.renderer.material.mainTexture = Textures("Logo")[0];
-		logo.GetComponent<ScaleByResolution>().originalScale = new Vector3(6, 2, 1);
+		logo.transform.localScale = logo.GetComponent<ScaleByResolution>().originalScale = new Vector3(6, 2, 1);
 		foreach (MenuButton button in Array.ConvertAll(GameObject.FindGameObjectsWithTag("Button"), g => g.GetComponent<MenuButton>())) button.ShopRoot = shop;
 		shop.SetActiveRecursively(false);
 

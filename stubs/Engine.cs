@@ -21,7 +21,7 @@ namespace UnityEngine {
 			public float until;
 		}
 
-		// A new run: an empty scene at time 0, the saved preferences read again.
+		// A new run: an empty scene at time 0 on a 1280 x 720 screen, the saved preferences read again.
 		public static void Reset() {
 			objects.Clear();
 			routines.Clear();
@@ -30,6 +30,9 @@ namespace UnityEngine {
 			Time.time = Time.deltaTime = 0;
 			frame = 0;
 			quit = false;
+			Screen.width = 1280;
+			Screen.height = 720;
+			Input.mousePosition = Vector3.zero;
 			Input.held = Input.released = false;
 			Input.pressed = KeyCode.None;
 			Random.source = new System.Random(0);

@@ -69,17 +69,20 @@ namespace UnityEngine {
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
 
+		// The whole hierarchy changes first; then the scripts of what became active get OnEnable.
 		public void SetActiveRecursively(bool state) {
-			if (state && !active) {
-				active = true;
-				foreach (Component c in components.ToArray())
-					if (c is MonoBehaviour) ((MonoBehaviour)c).Enable();
-			}
-			else if (!state && active) {
-				active = false;
-				Engine.routines.RemoveAll(r => r.owner.gameObject == this);
-			}
-			foreach (Transform child in transform.children.ToArray()) child.gameObject.SetActiveRecursively(state);
+			List<GameObject> enabled = new List<GameObject>();
+			Activate(state, enabled);
+			foreach (GameObject g in enabled)
+				foreach (Component c in g.components.ToArray())
+					if (g.active && c is MonoBehaviour) ((MonoBehaviour)c).Enable();
+		}
+
+		void Activate(bool state, List<GameObject> enabled) {
+			if (state && !active) enabled.Add(this);
+			if (!state && active) Engine.routines.RemoveAll(r => r.owner.gameObject == this);
+			active = state;
+			foreach (Transform child in transform.children) child.gameObject.Activate(state, enabled);
 		}
 
 		public static GameObject Find(string name) { return Engine.objects.Find(g => g.active && g.name == name); }
