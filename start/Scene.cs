@@ -34,7 +34,9 @@ public static class Scene {
 			item.transform.localScale = new Vector3(0.4f, 0.4f, 1);
 			item.renderer.material.mainTexture = empty;
 		}
-		AccessoryAnimation accessory = Make("Accessory", hero, 0.3f, 1.2f, -0.2f, typeof(Renderer), typeof(AccessoryAnimation)).GetComponent<AccessoryAnimation>();
+		GameObject quiver = Make("Accessory", hero, 0.3f, 1.2f, -0.2f, typeof(Renderer), typeof(AccessoryAnimation));
+		quiver.renderer.material.mainTexture = Textures("Hero-Quiver")[0];
+		AccessoryAnimation accessory = quiver.GetComponent<AccessoryAnimation>();
 		accessory.OneDownFrames = new[] { idle[1], idle[3] };
 		accessory.TwoDownFrames = new[] { idle[2] };
 		camera.GetComponent<RendererMipmapBiasForcer>().textureArray = idle;
