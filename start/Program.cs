@@ -22,7 +22,7 @@ public static class Program {
 				case "press": Engine.Press(true); break;
 				case "release": Engine.Press(false); break;
 				case "key": Engine.Key((KeyCode)Enum.Parse(typeof(KeyCode), w[1])); break;
-				case "wait": Frames((int)Math.Round(Number(w[1]) * 60)); return;
+				case "wait": Frames((int)Math.Round(Number(w[1]) / Engine.FrameTime)); return;
 				case "screen": Screen.width = (int)Number(w[1]); Screen.height = (int)Number(w[2]); break;
 				case "hit": Hit(w[1], w[2]); break;
 				case "collide": Collide(GameObject.Find(w[1]), GameObject.Find(w[2])); break;

@@ -1,7 +1,6 @@
 // Stand-in for the game engine's (UnityEngine) player loop, and the few calls by which the host (the start
 // program, the tests) plays the engine's part: running frames, setting input, registering prefabs, reporting
 // a collision and starting afresh.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 

@@ -141,7 +141,7 @@ namespace UnityEngine {
 
 	// A perspective camera at its transform; the main one is tagged MainCamera.
 	public class Camera : Component {
-		public float fieldOfView = 60;
+		const float FieldOfView = 60;
 
 		public static Camera main {
 			get {
@@ -153,7 +153,7 @@ namespace UnityEngine {
 		public int pixelHeight { get { return Screen.height; } }
 
 		public Ray ScreenPointToRay(Vector3 position) {
-			float tan = (float)Math.Tan(fieldOfView * Math.PI / 360);
+			float tan = (float)Math.Tan(FieldOfView * Math.PI / 360);
 			Vector3 d = new Vector3((2 * position.x / pixelWidth - 1) * tan * pixelWidth / pixelHeight, (2 * position.y / pixelHeight - 1) * tan, 1);
 			return new Ray(transform.position, transform.TransformDirection(d));
 		}
