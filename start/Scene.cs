@@ -51,8 +51,7 @@ public static class Scene {
 		GameObject gui = Make("GUI", null, 0, 0, 0);
 		string[] displays = { "Fault display", "Score display", "Force display", "Combo display" };
 		for (int i = 0; i < displays.Length; i++) Align(Make(displays[i], gui, 0, 0, -4, typeof(TextMesh), typeof(Renderer)), 0.1f + 0.25f * i, 0.95f);
-		Align(Make("Coins", null, 0, 0, -4, typeof(Coins)), 0.9f, 0.85f);
-		Make("Coin display", GameObject.Find("Coins"), 0, 0, 0, typeof(TextMesh), typeof(Renderer));
+		Make("Coin display", Align(Make("Coins", null, 0, 0, -4, typeof(Coins)), 0.9f, 0.85f), 0, 0, 0, typeof(TextMesh), typeof(Renderer));
 		Make("TextDisplay", null, 0, 0, -1, typeof(TextMesh), typeof(Renderer), typeof(TextDisplay));
 		Make("Confette", null, 0, 5, -1, typeof(ParticleSystem));
 
