@@ -27,42 +27,29 @@ public class AccessoryAnimation : MonoBehaviour
 
 	public virtual void Update()
 	{
-		float transformInitialY;
-		Vector3 vector;
 		// Reset to the starting height every frame so the offsets below never accumulate.
-		transformInitialY = TransformInitialY;
-		vector = transform.position;
-		vector.y = transformInitialY;
-		transform.position = vector;
-		int num = 0;
-		Texture[] oneDownFrames = OneDownFrames;
-		int length = oneDownFrames.Length;
-		while (num < length)
+		Vector3 position = transform.position;
+		position.y = TransformInitialY;
+		transform.position = position;
+		foreach (Texture frame in OneDownFrames)
 		{
 			// A matching frame lowers the accessory by 0.03333; a frame listed in both arrays
 			// lowers it 0.1 in total.
-			if (oneDownFrames[num] == HeroRenderer.material.mainTexture)
+			if (frame == HeroRenderer.material.mainTexture)
 			{
-				float num2 = transform.position.y - 0.03333f;
-				Vector3 position2 = transform.position;
-				position2.y = num2;
-				transform.position = position2;
+				Vector3 lowered = transform.position;
+				lowered.y -= 0.03333f;
+				transform.position = lowered;
 			}
-			num++;
 		}
-		int num3 = 0;
-		Texture[] twoDownFrames = TwoDownFrames;
-		int length2 = twoDownFrames.Length;
-		while (num3 < length2)
+		foreach (Texture frame in TwoDownFrames)
 		{
-			if (twoDownFrames[num3] == HeroRenderer.material.mainTexture)
+			if (frame == HeroRenderer.material.mainTexture)
 			{
-				float num4 = transform.position.y - 0.06666f;
-				Vector3 position4 = transform.position;
-				position4.y = num4;
-				transform.position = position4;
+				Vector3 lowered = transform.position;
+				lowered.y -= 0.06666f;
+				transform.position = lowered;
 			}
-			num3++;
 		}
 	}
 

@@ -23,12 +23,9 @@ public class AlignToScreenPosition : MonoBehaviour
 		Plane plane = new Plane(Vector3.forward, transform.position);
 		Ray ray = Camera.main.ScreenPointToRay(new Vector3(x, y, 0f));
 		float distance;
-		distance = default(float);
-		Vector3 position;
 		if (plane.Raycast(ray, out distance))
 		{
-			position = ray.GetPoint(distance);
-			transform.position = position;
+			transform.position = ray.GetPoint(distance);
 		}
 		else
 		{

@@ -18,13 +18,11 @@ public class BackgroundAlignToScreenX : MonoBehaviour
 		Plane plane = new Plane(Vector3.forward, transform.position);
 		Ray ray = Camera.main.ScreenPointToRay(new Vector3(x, 0f, 0f));
 		float distance;
-		distance = default(float);
 		// X is taken where the ray meets the Z-facing plane through the object.
 		if (plane.Raycast(ray, out distance))
 		{
-			float pointX = ray.GetPoint(distance).x;
 			Vector3 position = transform.position;
-			position.x = pointX;
+			position.x = ray.GetPoint(distance).x;
 			transform.position = position;
 		}
 		else
