@@ -28,27 +28,27 @@ public class AccessoryAnimation : MonoBehaviour
 	public virtual void Update()
 	{
 		// Reset to the starting height every frame so the offsets below never accumulate.
-		Vector3 position = transform.position;
-		position.y = TransformInitialY;
-		transform.position = position;
+		Vector3 vector = transform.position;
+		vector.y = TransformInitialY;
+		transform.position = vector;
 		foreach (Texture frame in OneDownFrames)
 		{
 			// A matching frame lowers the accessory by 0.03333; a frame listed in both arrays
 			// lowers it 0.1 in total.
 			if (frame == HeroRenderer.material.mainTexture)
 			{
-				Vector3 lowered = transform.position;
-				lowered.y -= 0.03333f;
-				transform.position = lowered;
+				Vector3 position2 = transform.position;
+				position2.y -= 0.03333f;
+				transform.position = position2;
 			}
 		}
 		foreach (Texture frame in TwoDownFrames)
 		{
 			if (frame == HeroRenderer.material.mainTexture)
 			{
-				Vector3 lowered = transform.position;
-				lowered.y -= 0.06666f;
-				transform.position = lowered;
+				Vector3 position4 = transform.position;
+				position4.y -= 0.06666f;
+				transform.position = position4;
 			}
 		}
 	}

@@ -33,9 +33,8 @@ public class AnimationController : MonoBehaviour
 
 	public virtual void Start()
 	{
-		bool flag = true;
 		timerDefault = Time.time;
-		if (Hero == flag)
+		if (Hero)
 		{
 			// Only the hero looks up its item children; Play1 and the hero branch of Update use
 			// them.
@@ -48,64 +47,56 @@ public class AnimationController : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		// Advances once the stored deadline has passed, so the frame rate is independent of the
 		// update rate.
-		if (!(timerDefault >= Time.time))
+		if (timerDefault < Time.time)
 		{
 			timerDefault = Time.time + 0.09f;
 			if (!pauseDefault)
 			{
 				renderer.material.mainTexture = AnimationDefault[frameDefault];
-				if (Hero == flag)
+				if (Hero)
 				{
 					// Base local height of the items; offsets below drop them by 0.08 or 0.09 on
 					// particular frames.
-					float num = 2.917f;
+					float baseHeight = 2.917f;
 					// Beard and hat drop on frame 2 and every frame after it.
 					if (frameDefault >= 2)
 					{
-						float num2 = num - 0.08f;
 						Vector3 localPosition = ItemBeard.localPosition;
-						localPosition.y = num2;
+						localPosition.y = baseHeight - 0.08f;
 						ItemBeard.localPosition = localPosition;
-						float num3 = num - 0.08f;
 						Vector3 localPosition3 = ItemHat.localPosition;
-						localPosition3.y = num3;
+						localPosition3.y = baseHeight - 0.08f;
 						ItemHat.localPosition = localPosition3;
 					}
 					else
 					{
-						float num4 = num;
 						Vector3 localPosition5 = ItemBeard.localPosition;
-						localPosition5.y = num4;
+						localPosition5.y = baseHeight;
 						ItemBeard.localPosition = localPosition5;
-						float num5 = num;
 						Vector3 localPosition7 = ItemHat.localPosition;
-						localPosition7.y = num5;
+						localPosition7.y = baseHeight;
 						ItemHat.localPosition = localPosition7;
 					}
 					// Body drops 0.08 on frames 1 and 3 upward, 0.09 on frame 2, and sits at base
 					// height on frame 0.
 					if (frameDefault != 0 && frameDefault != 2)
 					{
-						float num6 = num - 0.08f;
 						Vector3 localPosition9 = ItemBody.localPosition;
-						localPosition9.y = num6;
+						localPosition9.y = baseHeight - 0.08f;
 						ItemBody.localPosition = localPosition9;
 					}
 					else if (frameDefault == 2)
 					{
-						float num7 = num - 0.09f;
 						Vector3 localPosition11 = ItemBody.localPosition;
-						localPosition11.y = num7;
+						localPosition11.y = baseHeight - 0.09f;
 						ItemBody.localPosition = localPosition11;
 					}
 					else
 					{
-						float num8 = num;
 						Vector3 localPosition13 = ItemBody.localPosition;
-						localPosition13.y = num8;
+						localPosition13.y = baseHeight;
 						ItemBody.localPosition = localPosition13;
 					}
 				}
@@ -126,30 +117,22 @@ public class AnimationController : MonoBehaviour
 	public virtual IEnumerator Play1()
 	{
 		pauseDefault = true;
-		int num = 0;
-		Texture[] animation = Animation1;
-		int length = animation.Length;
-		while (num < length)
+		foreach (Texture frame in Animation1)
 		{
-			renderer.material.mainTexture = animation[num];
-			float num3 = 2.917f;
+			renderer.material.mainTexture = frame;
 			Vector3 localPosition = ItemBeard.localPosition;
-			localPosition.y = num3;
+			localPosition.y = 2.917f;
 			ItemBeard.localPosition = localPosition;
-			float num4 = 2.917f;
 			Vector3 localPosition3 = ItemBody.localPosition;
-			localPosition3.y = num4;
+			localPosition3.y = 2.917f;
 			ItemBody.localPosition = localPosition3;
-			float num5 = 2.917f;
 			Vector3 localPosition5 = ItemHat.localPosition;
-			localPosition5.y = num5;
+			localPosition5.y = 2.917f;
 			ItemHat.localPosition = localPosition5;
-			float num6 = 2.917f;
 			Vector3 localPosition7 = ItemLegs.localPosition;
-			localPosition7.y = num6;
+			localPosition7.y = 2.917f;
 			ItemLegs.localPosition = localPosition7;
 			yield return new WaitForSeconds(0.05f);
-			num++;
 		}
 		pauseDefault = false;
 	}
