@@ -33,17 +33,14 @@ public class AxeBehavior : MonoBehaviour
 
 	public virtual void OnCollisionEnter(Collision collision)
 	{
-		bool flag = true;
 		for (int num = 0; num < collision.contacts.Length; num++)
 		{
 			// Sticking needs a "Target" tag, contact on the "AxeHead" collider, and an axe not
 			// already stuck.
 			if (collision.transform.tag == "Target" && collision.contacts[num].thisCollider.tag == "AxeHead" && !attached)
 			{
-				Vector3 vector;
-				Transform hitEffect;
 				// Hits at or below y = -2.5 never stick and are handled as glancing.
-				if (!(transform.position.y <= -2.5f))
+				if (transform.position.y > -2.5f)
 				{
 					attached = true;
 					// Removing the axe's body before parenting makes it ride along with the
@@ -53,12 +50,12 @@ public class AxeBehavior : MonoBehaviour
 					collision.transform.SendMessage("Hit", SendMessageOptions.DontRequireReceiver);
 					// Targets without a body get one here so the hit knocks them loose,
 					// constrained to the XY plane and spun only about Z.
-					if ((Rigidbody)collision.transform.GetComponent(typeof(Rigidbody)) == null)
+					if (collision.transform.GetComponent(typeof(Rigidbody)) == null)
 					{
 						collision.gameObject.AddComponent(typeof(Rigidbody));
 						collision.transform.rigidbody.constraints = RigidbodyConstraints.FreezePositionZ | RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationY;
 						collision.transform.rigidbody.AddRelativeTorque(collision.transform.TransformDirection(Vector3.forward) * 500f * UnityEngine.Random.Range(-1f, 1f));
-						vector = collision.transform.position - transform.position;
+						Vector3 vector = collision.transform.position - transform.position;
 						// Pushes the target away from the axe at the contact, with random strength
 						// between 250 and 500.
 						collision.transform.rigidbody.AddForceAtPosition(vector.normalized * 500f * UnityEngine.Random.Range(0.5f, 1f), transform.position);
@@ -79,7 +76,7 @@ public class AxeBehavior : MonoBehaviour
 					{
 						audio.PlayOneShot(AxeHitBarrel[UnityEngine.Random.Range(0, AxeHitBarrel.Length)]);
 					}
-					hitEffect = transform.Find("BarrelHit");
+					Transform hitEffect = transform.Find("BarrelHit");
 					hitEffect.position = collision.contacts[num].point;
 					((ParticleSystem)hitEffect.GetComponent(typeof(ParticleSystem))).Play();
 					// After sticking, the attached flag stops later contacts from sticking again
@@ -90,7 +87,7 @@ public class AxeBehavior : MonoBehaviour
 			if (!attached)
 			{
 				// Glancing sounds play only for relative speeds above 5.
-				if (!(collision.relativeVelocity.magnitude <= 5))
+				if (collision.relativeVelocity.magnitude > 5)
 				{
 					if (collision.transform.name.Contains("Balloon"))
 					{
@@ -111,7 +108,7 @@ public class AxeBehavior : MonoBehaviour
 				}
 				// An unscored barrel touched without sticking gets a life three seconds from now
 				// and shows "3".
-				if ((bool)(TargetBehavior)collision.transform.GetComponent(typeof(TargetBehavior)) && collision.transform.name.Contains("Barrel") && ((TargetBehavior)collision.transform.GetComponent(typeof(TargetBehavior))).Scored != flag)
+				if ((bool)collision.transform.GetComponent(typeof(TargetBehavior)) && collision.transform.name.Contains("Barrel") && !((TargetBehavior)collision.transform.GetComponent(typeof(TargetBehavior))).Scored)
 				{
 					((TargetBehavior)collision.transform.GetComponent(typeof(TargetBehavior))).TargetLife = (int)(Time.time + 3f);
 					((TextDisplay)GameObject.Find("TextDisplay").GetComponent(typeof(TextDisplay))).DisplayText(collision.transform, "3", new Color(0.4f, 1f, 0.1f, 1f));
@@ -122,7 +119,7 @@ public class AxeBehavior : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if (!(LifeTime >= Time.time))
+		if (LifeTime < Time.time)
 		{
 			((ObjectPool)GameObject.Find("Hero").GetComponent(typeof(ObjectPool))).PoolObject(gameObject);
 		}
@@ -139,7 +136,7 @@ public class AxeBehavior : MonoBehaviour
 	public virtual IEnumerator ResetAxe()
 	{
 		// A previous stick destroyed the body, so a pooled axe may need a new one.
-		if (!(bool)(Rigidbody)GetComponent(typeof(Rigidbody)))
+		if (!GetComponent(typeof(Rigidbody)))
 		{
 			gameObject.AddComponent(typeof(Rigidbody));
 			rigidbody.constraints = RigidbodyConstraints.FreezePositionZ | RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationY;
@@ -149,7 +146,7 @@ public class AxeBehavior : MonoBehaviour
 		// Stays kinematic for one frame; the body is checked again before the throw force is
 		// applied.
 		yield return typeof(WaitForEndOfFrame);
-		if (!(bool)(Rigidbody)GetComponent(typeof(Rigidbody)))
+		if (!GetComponent(typeof(Rigidbody)))
 		{
 			gameObject.AddComponent(typeof(Rigidbody));
 			rigidbody.constraints = RigidbodyConstraints.FreezePositionZ | RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationY;
