@@ -10,7 +10,7 @@ public class AutoRemove : MonoBehaviour
 {
 	public virtual void Update()
 	{
-		if (!(transform.position.y >= -10))
+		if (transform.position.y < -10)
 		{
 			Debug.LogError("Object has fallen out of the gamearea");
 		}

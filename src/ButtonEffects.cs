@@ -28,9 +28,9 @@ public class ButtonEffects : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if (!(timer <= Time.time))
+		if (timer > Time.time)
 		{
-			if (!(nextShake >= Time.time))
+			if (nextShake < Time.time)
 			{
 				nextShake = Time.time + 0.05f;
 				// Restoring first means each rotation is relative to the rest pose, not

@@ -97,8 +97,6 @@ public class MenuButton : MonoBehaviour {
 	/// other frames the object under the pointer gets Shake.
 	/// </summary>
 	public virtual void Update (){
-		bool clicked = true;
-		
 		if (button == buttonFunction.LoadLevel && Input.GetMouseButtonUp (0)){
     		Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
     		RaycastHit hit;
@@ -108,7 +106,7 @@ public class MenuButton : MonoBehaviour {
     		}
 		} 
 		
-		else if (button == buttonFunction.LoadLevel && clicked == true){
+		else if (button == buttonFunction.LoadLevel){
     		Ray ray2 = Camera.main.ScreenPointToRay (Input.mousePosition);
     		RaycastHit hit2;
     		

@@ -25,13 +25,9 @@ public class RendererMipmapBiasForcer : MonoBehaviour
 		{
 			return;
 		}
-		int num = 0;
-		Texture[] array = textureArray;
-		int length = array.Length;
-		while (num < length)
+		foreach (Texture texture in textureArray)
 		{
-			array[num].mipMapBias = bias;
-			num++;
+			texture.mipMapBias = bias;
 		}
 	}
 

@@ -93,9 +93,8 @@ public class TargetBehavior : MonoBehaviour {
 	}
 	
 	public virtual void Hit (){
-		bool noHits = true;
 		// Only the first hit scores; any later hits return here.
-		if(Scored == noHits){return;}
+		if(Scored){return;}
 		
 		TargetLife = (int)(TargetLife + 2.5f);
 		
@@ -128,21 +127,20 @@ public class TargetBehavior : MonoBehaviour {
 	}
 	
 	public virtual void Vanish (){
-		bool yeah = true;
-		bool keepLooping = yeah;
+		bool keepLooping = true;
 		
 		// Releases every attached "Axe" child before the target goes. Balloons drop them as loose
 		// objects; other targets return them to the Hero's pool.
-		while(keepLooping == yeah){
-			Transform spawned = transform.Find("Axe");
+		while(keepLooping){
+			Transform axe = transform.Find("Axe");
 			
-			if(spawned != null){
+			if(axe != null){
 				if(transform.name.Contains("Balloon")){
-					spawned.parent = null;
-					spawned.SendMessage("OnEnable");
+					axe.parent = null;
+					axe.SendMessage("OnEnable");
 				}
 				else{
-					(GameObject.Find("Hero").GetComponent(typeof(ObjectPool)) as ObjectPool).PoolObject(spawned.gameObject);	
+					(GameObject.Find("Hero").GetComponent(typeof(ObjectPool)) as ObjectPool).PoolObject(axe.gameObject);	
 				}
 			}
 			else{
@@ -161,7 +159,7 @@ public class TargetBehavior : MonoBehaviour {
 			
 			if(Timer != null){
 			Timer.text = "X";
-			(Timer as Component).renderer.material.color = new Color(1,0.1f,0.1f,1);
+			Timer.renderer.material.color = new Color(1,0.1f,0.1f,1);
 			Timer.characterSize = Timer.characterSize * 1.25f;
 			}
 			

@@ -11,11 +11,9 @@ public class TargetLanternBehavior : MonoBehaviour {
 	/// TargetBehavior.Hit will not award points for it.
 	/// </summary>
 	public virtual void OnCollisionEnter (Collision collision){
-	bool isTrue = true;
-	
 		if(collision.transform.name.Contains("Axe")){return;}
 		
-		if(breakable == isTrue){
+		if(breakable){
 			breakable = false;
 			(GetComponent(typeof(TargetBehavior)) as TargetBehavior).Scored = true;
 			(transform.Find("visual")).renderer.material.mainTexture = LanternUnlit;

@@ -20,10 +20,9 @@ public class VisualRandomizer : MonoBehaviour {
 			// Flips the current scale with a one-in-two chance. Re-enabling can therefore flip it
 			// back.
 			if (Random.Range(0f,1f) < 0.5f) {
-				float temp2 = transform.localScale.x * -1;
-				Vector3 temp = transform.localScale;
-				temp.x = temp2;
-				transform.localScale = temp;
+				Vector3 scale = transform.localScale;
+				scale.x *= -1;
+				transform.localScale = scale;
 			}
 		}
 	}
