@@ -70,22 +70,20 @@ public class ThrowingController : MonoBehaviour {
 		for (i = 0; i < showItemTarget.Count; i++) {
 			if (showItemTarget[i] != "Body") {
 				// Items sit at half the hero's scale: hero x of 0.8 or -0.8 gives item x of 0.4 or
-				// -0.4. These exact float comparisons only hold because lines 111 and 117 set
+				// -0.4. These exact float comparisons only hold because the aiming below sets
 				// exactly these values.
 				if (HeroVisual.localScale.x == 0.8f) {
 					if (transform.Find("Item-" + showItemTarget[i]).localScale.x != 0.4f) {
-						float temp = 0.4f;
-						Vector3 temp2 = transform.Find("Item-" + showItemTarget[i]).localScale;
-						temp2.x = temp;
-						transform.Find("Item-" + showItemTarget[i]).localScale = temp2;
+						Vector3 itemScale = transform.Find("Item-" + showItemTarget[i]).localScale;
+						itemScale.x = 0.4f;
+						transform.Find("Item-" + showItemTarget[i]).localScale = itemScale;
 					}
 				}
 				else if (HeroVisual.localScale.x == -0.8f) {
 					if (transform.Find("Item-" + showItemTarget[i]).localScale.x != -0.4f) {
-						float temp = -0.4f;
-						Vector3 temp2 = transform.Find("Item-" + showItemTarget[i]).localScale;
-						temp2.x = temp;
-						transform.Find("Item-" + showItemTarget[i]).localScale = temp2;
+						Vector3 itemScale = transform.Find("Item-" + showItemTarget[i]).localScale;
+						itemScale.x = -0.4f;
+						transform.Find("Item-" + showItemTarget[i]).localScale = itemScale;
 					}
 				}
 				
@@ -118,16 +116,14 @@ public class ThrowingController : MonoBehaviour {
 			var dist = 0f;
 
 			if (Input.mousePosition.x > Screen.width/2) {
-				float temp = 0.8f;
-				Vector3 temp2 = HeroVisual.localScale;
-				temp2.x = temp;
-				HeroVisual.localScale = temp2;
+				Vector3 heroScale = HeroVisual.localScale;
+				heroScale.x = 0.8f;
+				HeroVisual.localScale = heroScale;
 			}
 			else {
-				float temp = -0.8f;
-				Vector3 temp2 = HeroVisual.localScale;
-				temp2.x = temp;
-				HeroVisual.localScale = temp2;
+				Vector3 heroScale = HeroVisual.localScale;
+				heroScale.x = -0.8f;
+				HeroVisual.localScale = heroScale;
 			}
 
 			if (plane.Raycast(r, out dist)) {
@@ -150,7 +146,7 @@ public class ThrowingController : MonoBehaviour {
 			
 			//Continual and timed spawn controller
 			if (SpawnTimer < Time.time) {
-				// Each level resets the base delay, which undoes the decrease at line 149. The
+				// Each level resets the base delay, which undoes the decrease below. The
 				// shortening therefore only acts within a single spawn, and a Level outside 1 to 3
 				// keeps the last value.
 				if (Level == 1) SpawnSpeed = 1.5f;
@@ -198,51 +194,50 @@ public class ThrowingController : MonoBehaviour {
 	}
 
 	public virtual void Spawn() {
-		Object spawner;
 		// Targets are created far off screen.
 		Vector3 startPos = new Vector3(100, 100, 100);
 
 		if (Level == 1) {
 			if (Random.Range(0f, 1f) <= 0.1f) {
-				spawner = Instantiate(Resources.Load("Barrel"), startPos, Quaternion.identity);
+				Instantiate(Resources.Load("Barrel"), startPos, Quaternion.identity);
 			}
 			else if (Random.Range(0f, 1f) <= 0.950f) {
-				spawner = Instantiate(Resources.Load("Bird-RedTit"), startPos, Quaternion.identity);
+				Instantiate(Resources.Load("Bird-RedTit"), startPos, Quaternion.identity);
 			}
 			else {
-				spawner = Instantiate(Resources.Load("Bird-Pigeon"), startPos, Quaternion.identity);
+				Instantiate(Resources.Load("Bird-Pigeon"), startPos, Quaternion.identity);
 			}
 		}
 		else if (Level == 2) {
 			// At level 2 an extra lantern may spawn alongside the bird or barrel from the next
 			// branch. Each Random.Range call is a separate draw.
 			if (Random.Range(0f, 1f) <= 0.1f || Random.Range(0f, 1f) <= 0.666f) {
-				spawner = Instantiate(Resources.Load("Lantern"), startPos, Quaternion.identity);
+				Instantiate(Resources.Load("Lantern"), startPos, Quaternion.identity);
 			}
 			if (Random.Range(0f, 1f) <= 0.1f) {
-				spawner = Instantiate(Resources.Load("Barrel"), startPos, Quaternion.identity);
+				Instantiate(Resources.Load("Barrel"), startPos, Quaternion.identity);
 			}
 			else if (Random.Range(0f, 1f) <= 0.5f) {
-				spawner = Instantiate(Resources.Load("Bird-RedTit"), startPos, Quaternion.identity);
+				Instantiate(Resources.Load("Bird-RedTit"), startPos, Quaternion.identity);
 			}
 			else {
-				spawner = Instantiate(Resources.Load("Bird-Pigeon"), startPos, Quaternion.identity);
+				Instantiate(Resources.Load("Bird-Pigeon"), startPos, Quaternion.identity);
 			}
 
 		}
 		else if (Level == 3) {
 			// At level 3 an extra balloon may spawn in the same way.
 			if (Random.Range(0f, 1f) <= 0.05f || Random.Range(0f, 1f) <= 0.666f) {
-				spawner = Instantiate(Resources.Load("Balloon"), startPos, Quaternion.identity);
+				Instantiate(Resources.Load("Balloon"), startPos, Quaternion.identity);
 			}
 			if (Random.Range(0f, 1f) <= 0.05f) {
-				spawner = Instantiate(Resources.Load("Barrel"), startPos, Quaternion.identity);
+				Instantiate(Resources.Load("Barrel"), startPos, Quaternion.identity);
 			}
 			else if (Random.Range(0f, 1f) <= 0.25f) {
-				spawner = Instantiate(Resources.Load("Bird-RedTit"), startPos, Quaternion.identity);
+				Instantiate(Resources.Load("Bird-RedTit"), startPos, Quaternion.identity);
 			}
 			else {
-				spawner = Instantiate(Resources.Load("Bird-Pigeon"), startPos, Quaternion.identity);
+				Instantiate(Resources.Load("Bird-Pigeon"), startPos, Quaternion.identity);
 			}
 		}
 	}
@@ -251,7 +246,7 @@ public class ThrowingController : MonoBehaviour {
 		// Blocks a new throw and all spawning until the short random delay has passed.
 		currentlyThrowing = true;
 		transform.Find("visual").SendMessage("Play1", SendMessageOptions.DontRequireReceiver);
-		audio.PlayOneShot((AudioClip) ThrowingAudio[Random.Range(0, ThrowingAudio.Length)]);
+		audio.PlayOneShot(ThrowingAudio[Random.Range(0, ThrowingAudio.Length)]);
 		transform.GetComponent<ObjectPool>().GetObjectForType("Axe", Thrower.transform, false);
 		yield return new WaitForSeconds(Random.Range(0.025f, 0.1f));
 		// Force is kept until the axe has left, then reset for the next charge.
