@@ -16,20 +16,20 @@ public class ShopCardBehavior : MonoBehaviour {
 	public virtual void Update (){
 		// The art texture name identifies the item. Its "Hero-" part selects the PlayerPrefs slot
 		// it is worn in.
-		string etter = "" + Art.name;
+		string item = "" + Art.name;
 			string wearing = "";
 		
-			if(etter.Contains("Hero-Beard")){wearing = "Wearing_Beard";}
-			else if(etter.Contains("Hero-Body")){wearing = "Wearing_Body";}
-			else if(etter.Contains("Hero-Hat")){wearing = "Wearing_Hat";}
-			else if(etter.Contains("Hero-Legs")){wearing = "Wearing_Legs";}
+			if(item.Contains("Hero-Beard")){wearing = "Wearing_Beard";}
+			else if(item.Contains("Hero-Body")){wearing = "Wearing_Body";}
+			else if(item.Contains("Hero-Hat")){wearing = "Wearing_Hat";}
+			else if(item.Contains("Hero-Legs")){wearing = "Wearing_Legs";}
 			
-			if(PlayerPrefs.GetString(wearing) == etter){
+			if(PlayerPrefs.GetString(wearing) == item){
 				if((transform.Find("background")).renderer.material.mainTexture != CardWearing){
 					(transform.Find("background")).renderer.material.mainTexture = CardWearing;
 				}
 			}
-			else if(PlayerPrefs.GetString(wearing) != etter){
+			else if(PlayerPrefs.GetString(wearing) != item){
 				if((transform.Find("background")).renderer.material.mainTexture != CardNormal){
 					(transform.Find("background")).renderer.material.mainTexture = CardNormal;
 				}
