@@ -33,11 +33,11 @@ public class AxeBehavior : MonoBehaviour
 
 	public virtual void OnCollisionEnter(Collision collision)
 	{
-		for (int num = 0; num < collision.contacts.Length; num++)
+		for (int i = 0; i < collision.contacts.Length; i++)
 		{
 			// Sticking needs a "Target" tag, contact on the "AxeHead" collider, and an axe not
 			// already stuck.
-			if (collision.transform.tag == "Target" && collision.contacts[num].thisCollider.tag == "AxeHead" && !attached)
+			if (collision.transform.tag == "Target" && collision.contacts[i].thisCollider.tag == "AxeHead" && !attached)
 			{
 				// Hits at or below y = -2.5 never stick and are handled as glancing.
 				if (transform.position.y > -2.5f)
@@ -77,7 +77,7 @@ public class AxeBehavior : MonoBehaviour
 						audio.PlayOneShot(AxeHitBarrel[UnityEngine.Random.Range(0, AxeHitBarrel.Length)]);
 					}
 					Transform hitEffect = transform.Find("BarrelHit");
-					hitEffect.position = collision.contacts[num].point;
+					hitEffect.position = collision.contacts[i].point;
 					((ParticleSystem)hitEffect.GetComponent(typeof(ParticleSystem))).Play();
 					// After sticking, the attached flag stops later contacts from sticking again
 					// or playing glancing sounds.
